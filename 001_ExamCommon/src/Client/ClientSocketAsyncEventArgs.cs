@@ -1,0 +1,12 @@
+using System;
+using System.Net.Sockets;
+
+namespace ExamCommon.Client
+{
+    public class ClientSocketAsyncEventArgs : SocketAsyncEventArgs
+    {
+        public DateTime ConnnetTime { get; set; }
+        public DateTime LastComTime { get; set; }
+        public bool IsUsing { get; set; }
+    }
+}
