@@ -132,6 +132,10 @@ namespace ExamCommon.Client
                 // Without this delay a refused connection would retry at once in a tight loop and
                 // starve the interface.
                 Thread.Sleep(3000);//这里如果不延时的话会出现死循环 导致界面假死
+                // Mono refuses a new connect on a socket whose connect failed, so each retry
+                // starts from a fresh socket.
+                clientSocket.Close();
+                clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 Connect();
             }
         }

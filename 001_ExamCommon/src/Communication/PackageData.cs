@@ -3,12 +3,6 @@ using System;
 
 namespace ExamCommon.Communication
 {
-    public enum DataType : byte
-    {
-        XML,
-        File
-    }
-
     public class PackageData
     {
         const int headLength = 5;

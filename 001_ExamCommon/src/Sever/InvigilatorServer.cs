@@ -347,16 +347,17 @@ namespace ExamCommon.Sever
             {
                 m_clients.Remove(token);
             }
+            //归还可重用的SocketAsyncEventArgs对象
+            Interlocked.Decrement(ref m_ConnectedSocketsNum);
+            // Raised before Shutdown: under Mono a shut-down socket no longer reports its
+            // RemoteEndPoint, which the subscribers read.
+            ClientNumberChange?.Invoke(m_ConnectedSocketsNum, token);
             try
             {
                 //close the socket associated with the client
                 token.Socket.Shutdown(SocketShutdown.Both);
             }
             catch { }
-
-            //归还可重用的SocketAsyncEventArgs对象
-            Interlocked.Decrement(ref m_ConnectedSocketsNum);
-            ClientNumberChange?.Invoke(m_ConnectedSocketsNum, token);
 
             token.Socket.Close();
             if (token.writeEventArgs != null)

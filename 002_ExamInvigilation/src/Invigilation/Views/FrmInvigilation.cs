@@ -120,9 +120,9 @@ namespace ExamInvigilation.Invigilation.Views
             string Message = clientIp + "已连接！";
             this.Invoke(new Action(() =>
             {
-                // This one handler covers both connect and disconnect. The socket's Connected flag
-                // tells them apart.
-                if (!token.Socket.Connected)
+                // This one handler covers both connect and disconnect. The server adds the token to
+                // m_clients before it reports a connect and removes it before it reports a close.
+                if (!this.MdiForm.Invigilator.m_clients.Contains(token))
                 {
                     this.ChangeStuState(token.StudentInfo.SeatNum,
                             ((IPEndPoint)token.Socket.RemoteEndPoint).Address.ToString(),
@@ -152,9 +152,9 @@ namespace ExamInvigilation.Invigilation.Views
             {
                 try
                 {
-                    // A keepalive packet is treated here as the answer submission. It is recorded,
-                    // and the machine gets HasDoneExam on success or InvigilatorError on failure.
-                    if (token.packageData.DataType == DataType.keepalive)
+                    // A File packet is the answer submission. It is recorded, and the machine gets
+                    // Complete on success or Error on failure.
+                    if (token.packageData.DataType == DataType.File)
                     {
                         ShowMsg($"{token.clientName}已提交答卷。");
                         bool isTrue = InvigilatorHandle.InsertExamAnswer(
@@ -164,7 +164,7 @@ namespace ExamInvigilation.Invigilation.Views
                             token.StudentInfo.PaperID,
                             token.StudentInfo.SeatNum,
                             token.LoginTime, token.LastComTime);
-                        string sendData = isTrue ? XmlHandle.Serialize(new CommunMessage(SignalType.HasDoneExam)) : XmlHandle.Serialize(new CommunMessage(SignalType.InvigilatorError));
+                        string sendData = isTrue ? XmlHandle.Serialize(new CommunMessage(SignalType.Complete)) : XmlHandle.Serialize(new CommunMessage(SignalType.Error));
                         this.MdiForm.Invigilator.SendString(sendData, token.writeEventArgs);
                         ShowMsg($"{token.clientName}{(isTrue ? "基本信息录入成功。" : "基本信息录入失败。")}");
                     }
@@ -484,7 +484,7 @@ namespace ExamInvigilation.Invigilation.Views
                     int seconds = TimerSeconds;
                     if (seconds <= 0) return;
                     string message = XmlHandle.Serialize(
-                        new CommunMessage(SignalType.SynchroTimeReply, seconds.ToString()));
+                        new CommunMessage(SignalType.Timing, seconds.ToString()));
                     // Failures are caught per client, so one broken connection does not stop the
                     // others from getting the time.
                     for (int i = 0; i < this.MdiForm.Invigilator.m_clients.Count; i++)
