@@ -170,6 +170,8 @@ namespace ExamCommon.Sever
         /// <param name="e"></param>
         private void ProcessAccept(SocketAsyncEventArgs e)
         {
+            // Stop closes the listener, which ends the pending accept with an error and no client.
+            if (e.SocketError != SocketError.Success) return;
             try
             {
                 Interlocked.Increment(ref m_ConnectedSocketsNum);
@@ -374,7 +376,8 @@ namespace ExamCommon.Sever
 
         public void Stop()
         {
-            foreach (AsyncUserToken token in m_clients)
+            // A copy: each closed socket ends its receive, and CloseClientSocket removes the token.
+            foreach (AsyncUserToken token in m_clients.ToList())
             {
                 token.Socket.Shutdown(SocketShutdown.Both);
                 token.Socket.Close();
