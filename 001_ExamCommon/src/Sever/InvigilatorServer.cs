@@ -376,13 +376,14 @@ namespace ExamCommon.Sever
 
         public void Stop()
         {
+            // The listener closes first, so that no student machine reconnects in the meantime.
+            listenSocket.Close();
             // A copy: each closed socket ends its receive, and CloseClientSocket removes the token.
             foreach (AsyncUserToken token in m_clients.ToList())
             {
                 token.Socket.Shutdown(SocketShutdown.Both);
                 token.Socket.Close();
             }
-            listenSocket.Close();
             lock (m_clients) { m_clients.Clear(); }
         }
     }
