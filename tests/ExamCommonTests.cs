@@ -71,8 +71,8 @@ namespace ExamSystem.Tests
                 Assert.True(received.TryTake(out string a, 5000));
                 Assert.True(received.TryTake(out string b, 5000));
                 Assert.Equal(new[] { "first", "second" }, new[] { a, b });
+                server.Stop();
             }
-            server.Stop();
         }
 
         [Fact]
@@ -172,8 +172,8 @@ namespace ExamSystem.Tests
                 Assert.Equal(0, zero);
                 Assert.True(counts.TryTake(out int again, 5000));
                 Assert.Equal(1, again);
+                server.Stop();
             }
-            server.Stop();
         }
 
         [Fact]
@@ -203,6 +203,7 @@ namespace ExamSystem.Tests
             Assert.False(student.Connected.IsSet);
             InvigilatorServer server = StartServer();
             Assert.True(student.Connected.Wait(8000), "not connected after the server came up");
+            Student.WaitUntil(() => server.m_clients.Count == 1, "accepted");
 
             server.Stop();
             Student.WaitUntil(() => !student.Connected.IsSet, "dropped");

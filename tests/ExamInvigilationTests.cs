@@ -1,8 +1,8 @@
 using ExamCommon.Common;
 using ExamInvigilation.CustomControls;
 using ExamInvigilation.Invigilation.Handles;
-using SpeechExamService;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.ServiceModel;
 using System.Windows.Forms;
 using Xunit;
 
@@ -118,37 +117,47 @@ namespace ExamSystem.Tests
         [Fact]
         public void AnswerRecord_CompleteOnce_ErrorWhenRecordedAgain()
         {
+            // The exam service stand-in, started as the README starts it, at an address of the test's.
             string address = $"http://127.0.0.1:{Student.FreePort()}/SpeechExam";
-            SpeechExamService.SpeechExamService service = new SpeechExamService.SpeechExamService();
-            ServiceHost host = new ServiceHost(service, new Uri(address));
-            host.AddServiceEndpoint(typeof(ISpeechExam), new BasicHttpBinding(), "");
-            host.Open();
-            InvigilationProgram.Configure(new Dictionary<string, string>(), address);
-            using (InvigilationProgram program = new InvigilationProgram(Now.AddMinutes(-1), Now.AddMinutes(10)))
+            BlockingCollection<string> printed = new BlockingCollection<string>();
+            Process service = Process.Start(new ProcessStartInfo("mono", $"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpeechExamService.exe")} {address}") { UseShellExecute = false, RedirectStandardOutput = true });
+            service.OutputDataReceived += (sender, line) => { if (line.Data != null) printed.Add(line.Data); };
+            service.BeginOutputReadLine();
+            try
             {
-                string answer = Path.Combine(program.Folder, "answer.zip");
-                File.WriteAllText(answer, "answer");
-                Student student = new Student(program.Port).Connect();
-                student.Send(SignalType.Login, "S7,04");
-                student.Expect(SignalType.LoginSuccess);
-                student.Send(SignalType.Confirm, "S7");
-                student.Expect(SignalType.Confirm);
+                Assert.True(printed.TryTake(out string listening, 30000));
+                Assert.Contains(address, listening);
+                InvigilationProgram.Configure(new Dictionary<string, string>(), address);
+                using (InvigilationProgram program = new InvigilationProgram(Now.AddMinutes(-1), Now.AddMinutes(10)))
+                {
+                    string answer = Path.Combine(program.Folder, "answer.zip");
+                    File.WriteAllText(answer, "answer");
+                    Student student = new Student(program.Port).Connect();
+                    student.Send(SignalType.Login, "S7,04");
+                    student.Expect(SignalType.LoginSuccess);
+                    student.Send(SignalType.Confirm, "S7");
+                    student.Expect(SignalType.Confirm);
 
-                student.SendFile(answer);
-                student.Expect(SignalType.Complete);
-                ExamAnswer record = service.Answers.Values.Single();
-                Assert.Equal(new[] { "E2026001", "H02", "S7", "P001", "04" }, new[] { record.ExamId, record.HallID, record.StudentID, record.PaperID, record.PcId });
-                Assert.Contains("基本信息录入成功", program.Text("textMsg"));
-                program.WaitText("CompleteState", "已交卷：1");
-                Assert.Equal("answer", File.ReadAllText(Path.Combine(program.Folder, "Answer", "S7.zip")));
+                    student.SendFile(answer);
+                    student.Expect(SignalType.Complete);
+                    Assert.True(printed.TryTake(out string recorded, 5000));
+                    Assert.StartsWith("recorded: exam E2026001, hall H02, student S7, paper P001, seat 04,", recorded);
+                    Assert.Contains("基本信息录入成功", program.Text("textMsg"));
+                    program.WaitText("CompleteState", "已交卷：1");
+                    Assert.Equal("answer", File.ReadAllText(Path.Combine(program.Folder, "Answer", "S7.zip")));
 
-                student.SendFile(answer);
-                student.Expect(SignalType.Error);
-                Assert.Single(service.Answers);
-                student.Leave();
-                program.WaitText("ConnectNum", "当前连接数：0");
+                    student.SendFile(answer);
+                    student.Expect(SignalType.Error);
+                    Assert.True(printed.TryTake(out string refused, 5000));
+                    Assert.StartsWith("refused, already recorded: exam E2026001, hall H02, student S7,", refused);
+                    student.Leave();
+                    program.WaitText("ConnectNum", "当前连接数：0");
+                }
             }
-            host.Close();
+            finally
+            {
+                service.Kill();
+            }
         }
 
         [Fact]

@@ -30,17 +30,25 @@ namespace ExamSystem.Tests
         static readonly Lazy<Control> UiThread = new Lazy<Control>(() =>
         {
             Control marshal = null;
+            Exception failed = null;
             ManualResetEventSlim ready = new ManualResetEventSlim();
             Thread ui = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
+                try
+                {
+                    marshal = new Control();
+                    marshal.CreateControl();
+                }
+                catch (Exception e)
+                {
+                    failed = e;
+                }
                 ready.Set();
                 Application.Run();
             }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            ready.Wait();
+            if (!ready.Wait(30000) || failed != null) throw new InvalidOperationException("no UI thread", failed);
             return marshal;
         });
 

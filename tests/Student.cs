@@ -77,7 +77,8 @@ namespace ExamSystem.Tests
         /// </summary>
         public void Expect(SignalType expected)
         {
-            while (Signals.TryTake(out SignalType signal, 15000))
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Signals.TryTake(out SignalType signal, (int)Math.Max(0, (end - DateTime.Now).TotalMilliseconds)))
             {
                 if (signal == expected) return;
             }

@@ -1,5 +1,6 @@
 using ExamInvigilation.ServiceReferenceExam;
 using System;
+using System.Threading.Tasks;
 
 namespace ExamInvigilation.Invigilation.Handles
 {
@@ -16,7 +17,9 @@ namespace ExamInvigilation.Invigilation.Handles
             SpeechExamClient client = new SpeechExamClient();
             try
             {
-                bool result = client.InsertExamAnswer(examId, hallId, studentId, paperId, pcId, loginTime, logoutTime);
+                // Run on a pool thread: under Mono the call completes through continuations posted to
+                // the caller's synchronization context, which the waiting UI thread would never run.
+                bool result = Task.Run(() => client.InsertExamAnswer(examId, hallId, studentId, paperId, pcId, loginTime, logoutTime)).Result;
                 client.Close();
                 return result;
             }
