@@ -44,7 +44,9 @@ namespace ExamSystem.Tests
                 using (TcpClient client = new TcpClient())
                 {
                     client.Connect(IPAddress.Loopback, program.Port);
+                    program.WaitText("ConnectNum", "当前连接数：1");
                 }
+                program.WaitText("ConnectNum", "当前连接数：0");
             }
         }
 

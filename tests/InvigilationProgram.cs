@@ -13,8 +13,8 @@ using System.Windows.Forms;
 namespace ExamSystem.Tests
 {
     /// <summary>
-    /// The invigilation program as Program starts it, on a UI thread, with its settings
-    /// pointed at free ports and a folder of the test's.
+    /// The invigilation program: a new MDIMainForm as Program starts it, shown on the tests' UI
+    /// thread, with its settings pointed at free ports and a folder of the test's.
     /// </summary>
     sealed class InvigilationProgram : IDisposable
     {
