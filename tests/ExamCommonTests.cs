@@ -52,6 +52,16 @@ namespace ExamSystem.Tests
             lock (server.m_clients) return server.m_clients.FirstOrDefault(t => t.StudentInfo.StudentID == studentId);
         }
 
+        /// <summary>
+        /// Whether the action returns within 5 s; one that hangs is left on its background thread.
+        /// </summary>
+        static bool Returns(Action action)
+        {
+            Thread thread = new Thread(() => action()) { IsBackground = true };
+            thread.Start();
+            return thread.Join(5000);
+        }
+
         [Fact]
         public void Framing_HeaderSplitAcrossReads_TwoPacketsInOneRead()
         {
@@ -173,7 +183,40 @@ namespace ExamSystem.Tests
                 Assert.True(counts.TryTake(out int again, 5000));
                 Assert.Equal(1, again);
                 server.Stop();
+                Assert.True(counts.TryTake(out int stopped, 5000));
+                Assert.Equal(0, stopped);
             }
+            // Stopped full, then stopped idle: each time it starts again with its place free.
+            Thread.Sleep(500);
+            Assert.True(Returns(() => server.Start(new IPEndPoint(IPAddress.Loopback, port))), "Start waits for a place");
+            server.Stop();
+            Thread.Sleep(500);
+            Assert.True(Returns(() => server.Start(new IPEndPoint(IPAddress.Loopback, port))), "Start waits for a place");
+            new Student(port).Connect();
+            Assert.True(counts.TryTake(out int restarted, 5000));
+            Assert.Equal(1, restarted);
+            server.Stop();
+        }
+
+        [Fact]
+        public void Server_StudentResetsDuringSend_ClosedOnce()
+        {
+            InvigilatorServer server = StartServer();
+            BlockingCollection<int> counts = new BlockingCollection<int>();
+            server.ClientNumberChange += (number, token) => counts.Add(number);
+            using (TcpClient student = new TcpClient())
+            {
+                student.Connect(IPAddress.Loopback, port);
+                Assert.True(counts.TryTake(out int one, 5000));
+                // More than the socket buffers hold, so the send is still going when the student resets.
+                server.SendMesage(server.m_clients[0].writeEventArgs, new byte[8 << 20]);
+                Thread.Sleep(300);
+                student.Client.LingerState = new LingerOption(true, 0);
+            }
+            Assert.True(counts.TryTake(out int zero, 5000));
+            Assert.Equal(0, zero);
+            Assert.False(counts.TryTake(out int again, 1000), "closed again, count " + again);
+            server.Stop();
         }
 
         [Fact]
@@ -197,6 +240,11 @@ namespace ExamSystem.Tests
         [Fact]
         public void Client_RetriesUntilServerIsUp_ReconnectsAfterDrop()
         {
+            // A connect that fails before ConnectAsync returns raises no event, and Connect still returns.
+            SocketError failed = SocketError.Success;
+            Assert.True(Returns(() => failed = new ExamCommon.Client.ExamClient("0.0.0.0", 0, 1024).Connect()), "Connect did not return");
+            Assert.Equal(SocketError.AddressNotAvailable, failed);
+
             Student student = new Student(port);
             new Thread(() => student.Client.Connect()) { IsBackground = true }.Start();
             Thread.Sleep(1000);

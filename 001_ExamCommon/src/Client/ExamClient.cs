@@ -101,7 +101,12 @@ namespace ExamCommon.Client
                 SocketAsyncEventArgs connectArg = new SocketAsyncEventArgs();
                 connectArg.RemoteEndPoint = hostEndPoint;
                 connectArg.Completed += OnConnected;
-                clientSocket.ConnectAsync(connectArg);
+                if (!clientSocket.ConnectAsync(connectArg))
+                {
+                    // Completed at once, so no event follows: OnConnected runs on another thread as
+                    // the event would, and the wait below ends.
+                    ThreadPool.QueueUserWorkItem(state => OnConnected(clientSocket, connectArg));
+                }
                 // Blocks the calling thread until OnConnected signals, so a caller on the UI
                 // thread waits while the server stays unreachable.
                 autoConnectEvent.WaitOne();//连接超时返SAEA.SocketError ，成功返回SocketError.Success枚举
@@ -136,6 +141,7 @@ namespace ExamCommon.Client
                 // starts from a fresh socket.
                 clientSocket.Close();
                 clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                e.Dispose();
                 Connect();
             }
         }

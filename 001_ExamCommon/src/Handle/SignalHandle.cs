@@ -55,7 +55,7 @@ namespace ExamCommon.Handle
                             Invigilator.SendString(_invalid, token.writeEventArgs);
                             return;
                         }
-                        lock (StudentID)//只能允许一个线程进入已解决考号序列AC首发问题
+                        lock (Invigilator.m_clients)//只能允许一个线程进入已解决考号序列AC首发问题
                         {
                             if (Invigilator.m_clients.Find(x => x.StudentInfo.StudentID == StudentID) != null)
                             {

@@ -145,10 +145,22 @@ namespace ExamCommon.Sever
             {
                 acceptEventArg.AcceptSocket = null;//释放对象，以便重用
             }
+            // The listener of now: a Start after Stop gives the field a new one while this waits.
+            Socket listener = listenSocket;
             //寄给semaphore放行
             m_maxNumberAcceptedClients.WaitOne();
             //TCP有专用用户进来，这个socket才会前面对象作出返回
-            bool willRaiseEvent = listenSocket.AcceptAsync(acceptEventArg);
+            bool willRaiseEvent;
+            try
+            {
+                willRaiseEvent = listener.AcceptAsync(acceptEventArg);
+            }
+            catch (ObjectDisposedException)
+            {
+                // Stop closed the listener while this accept waited for a free place.
+                m_maxNumberAcceptedClients.Release();
+                return;
+            }
             if (!willRaiseEvent)
             {
                 ProcessAccept(acceptEventArg);
@@ -170,8 +182,13 @@ namespace ExamCommon.Sever
         /// <param name="e"></param>
         private void ProcessAccept(SocketAsyncEventArgs e)
         {
-            // Stop closes the listener, which ends the pending accept with an error and no client.
-            if (e.SocketError != SocketError.Success) return;
+            // Stop closes the listener, which ends the pending accept with an error and no client;
+            // the place that this accept took is given back.
+            if (e.SocketError != SocketError.Success)
+            {
+                m_maxNumberAcceptedClients.Release();
+                return;
+            }
             try
             {
                 Interlocked.Increment(ref m_ConnectedSocketsNum);
@@ -298,7 +315,10 @@ namespace ExamCommon.Sever
             }
 
             token.IsUsing = true;
-            token.Socket.SendAsync(e);
+            if (!token.Socket.SendAsync(e))
+            {
+                ProcessSend(e);
+            }
         }
 
         /// <summary>
@@ -326,13 +346,22 @@ namespace ExamCommon.Sever
                 e.SetBuffer(e.Offset, size);
 
                 token.IsUsing = true;
-                token.Socket.SendAsync(e);
+                if (!token.Socket.SendAsync(e))
+                {
+                    ProcessSend(e);
+                }
                 return;
 
             }
             else
             {
-                this.CloseClientSocket(e);
+                // The write token is not the client's: the socket is shut down, and the pending
+                // receive then ends and closes the client once, in CloseClientSocket.
+                try
+                {
+                    ((AsyncUserToken)e.UserToken).Socket.Shutdown(SocketShutdown.Both);
+                }
+                catch { }
             }
         }
 
@@ -379,9 +408,16 @@ namespace ExamCommon.Sever
             // The listener closes first, so that no student machine reconnects in the meantime.
             listenSocket.Close();
             // A copy: each closed socket ends its receive, and CloseClientSocket removes the token.
-            foreach (AsyncUserToken token in m_clients.ToList())
+            List<AsyncUserToken> clients;
+            lock (m_clients) { clients = m_clients.ToList(); }
+            foreach (AsyncUserToken token in clients)
             {
-                token.Socket.Shutdown(SocketShutdown.Both);
+                // A student machine that is leaving at this moment may have shut its socket already.
+                try
+                {
+                    token.Socket.Shutdown(SocketShutdown.Both);
+                }
+                catch { }
                 token.Socket.Close();
             }
             lock (m_clients) { m_clients.Clear(); }
