@@ -102,7 +102,7 @@ namespace ExamSystem.Tests
 
             student.Send(SignalType.Confirm, "S1");
             student.Expect(SignalType.Confirm);
-            Assert.Equal(120, student.Client.ClientUserInfo.Seocnds);
+            Assert.Equal(120, student.Client.ClientUserInfo.Seconds);
             Assert.Equal("P1", student.Client.ClientUserInfo.PaperID);
             AsyncUserToken token = TokenOf(server, "S1");
             Assert.Equal("01", token.StudentInfo.SeatNum);

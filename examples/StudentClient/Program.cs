@@ -63,7 +63,7 @@ namespace StudentClient
             Console.WriteLine($"考试：{client.ClientUserInfo.ExamName} 考场：{client.ClientUserInfo.HallName} {client.ClientUserInfo.ExamStartTime}~{client.ClientUserInfo.ExamEndTime}");
             Send(SignalType.Confirm, args[2]);
             if (!Expect(SignalType.Confirm)) return 1;
-            Console.WriteLine($"试卷：{client.ClientUserInfo.PaperID} 距开始 {client.ClientUserInfo.Seocnds} 秒");
+            Console.WriteLine($"试卷：{client.ClientUserInfo.PaperID} 距开始 {client.ClientUserInfo.Seconds} 秒");
             Send(SignalType.DownLoad, "");
             if (!Expect(SignalType.DownLoad)) return 1;
             Send(SignalType.Waiting, "");

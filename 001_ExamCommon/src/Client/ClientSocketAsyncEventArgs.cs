@@ -5,7 +5,7 @@ namespace ExamCommon.Client
 {
     public class ClientSocketAsyncEventArgs : SocketAsyncEventArgs
     {
-        public DateTime ConnnetTime { get; set; }
+        public DateTime ConnectTime { get; set; }
         public DateTime LastComTime { get; set; }
         public bool IsUsing { get; set; }
     }

@@ -37,7 +37,7 @@ namespace ExamCommon.Client
         /// <summary>
         /// 已经考试经过的秒数
         /// </summary>
-        public int Seocnds { get; set; }
+        public int Seconds { get; set; }
 
         /// <summary>
         /// 考试持续时间

@@ -62,9 +62,9 @@ namespace ExamCommon.Client
         /// <summary>
         /// 用来更新进度界面
         /// </summary>
-        /// <param name="currnet"></param>
+        /// <param name="current"></param>
         /// <param name="count"></param>
-        public delegate void OnProgress(int currnet, int count);
+        public delegate void OnProgress(int current, int count);
         public event OnProgress ProgressEvent;
         #endregion
         #region 构造函数
@@ -116,9 +116,9 @@ namespace ExamCommon.Client
         /// <summary>
         /// 连接响应
         /// </summary>
-        /// <param name="sneder"></param>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        void OnConnected(object sneder, SocketAsyncEventArgs e)
+        void OnConnected(object sender, SocketAsyncEventArgs e)
         {
             // Set runs before the result is checked, so Connect returns on failure too; the retry
             // below then runs on the callback thread.
@@ -316,9 +316,9 @@ namespace ExamCommon.Client
         {
             if (e.SocketError == SocketError.Success)
             {
-                ClientSocketAsyncEventArgs ReceivingUserToken = (ClientSocketAsyncEventArgs)e;
-                PackageData data = (PackageData)ReceivingUserToken.UserToken;
-                ReceivingUserToken.LastComTime = DateTime.Now;//记录连接活动时间
+                ClientSocketAsyncEventArgs sendArgs = (ClientSocketAsyncEventArgs)e;
+                PackageData data = (PackageData)sendArgs.UserToken;
+                sendArgs.LastComTime = DateTime.Now;//记录连接活动时间
                 // IsFinished decides between ending the transfer and queueing the next chunk, so
                 // it has to reflect CurrentIndex reaching ContentLength.
                 if (data.IsFinished)
@@ -327,19 +327,19 @@ namespace ExamCommon.Client
                     // Clearing the token and releasing IsUsing both happen after SendComplete, so
                     // handlers run before another send can start.
                     data.Clear();
-                    ReceivingUserToken.IsUsing = false;
+                    sendArgs.IsUsing = false;
                 }
                 else
                 {
                     // The last chunk is whatever is left, so it may be shorter than the buffer.
-                    int id = Math.Min(m_readwriteBufferSize, data.ContentLength - data.CurrentIndex);
-                    Buffer.BlockCopy(data.buffer, data.CurrentIndex, e.Buffer, e.Offset, id);
+                    int size = Math.Min(m_readwriteBufferSize, data.ContentLength - data.CurrentIndex);
+                    Buffer.BlockCopy(data.buffer, data.CurrentIndex, e.Buffer, e.Offset, size);
                     ProgressEvent?.Invoke(data.CurrentIndex, data.ContentLength);
-                    data.CurrentIndex += id;
+                    data.CurrentIndex += size;
                     // SetBuffer shrinks the count to the chunk length so that no bytes from an
                     // earlier chunk are sent.
-                    e.SetBuffer(e.Offset, id);
-                    ReceivingUserToken.IsUsing = true;
+                    e.SetBuffer(e.Offset, size);
+                    sendArgs.IsUsing = true;
                     if (!clientSocket.SendAsync(e))
                     {
                         ProcessSend(e);

@@ -142,7 +142,7 @@ namespace ExamCommon.Handle
                 case (Int32)Common.SignalType.Confirm:
                     {
                         string[] info = message.Content.Split(',');
-                        examClient.ClientUserInfo.Seocnds = int.Parse(info[0]);
+                        examClient.ClientUserInfo.Seconds = int.Parse(info[0]);
                         examClient.ClientUserInfo.PaperID = info[1];
                         if (IsFileName(examClient.ClientUserInfo.PaperID))
                         {
