@@ -32,10 +32,10 @@ namespace ExamCommon.Handle
                     fs.Read(content, 0, content.Length);
                 }
                 byte[] lengthInfo = BitConverter.GetBytes(1 + content.Length);
-                byte[] SendInfo = new byte[5 + content.Length];
+                byte[] SendInfo = new byte[headLength + content.Length];
                 Buffer.BlockCopy(lengthInfo, 0, SendInfo, 0, 4);
                 SendInfo[4] = (byte)DataType.File;
-                Buffer.BlockCopy(content, 0, SendInfo, 5, content.Length);
+                Buffer.BlockCopy(content, 0, SendInfo, headLength, content.Length);
                 return SendInfo;
             }
             catch
