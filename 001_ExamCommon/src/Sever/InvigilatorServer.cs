@@ -131,7 +131,7 @@ namespace ExamCommon.Sever
 
 
         /// <summary>
-        /// step one ,这个方法用来释放用户进来socket
+        /// 这个方法用来释放用户进来socket
         /// </summary>
         /// <param name="acceptEventArg"></param>
         private void StartAccept(SocketAsyncEventArgs acceptEventArg)
@@ -265,7 +265,7 @@ namespace ExamCommon.Sever
         }
 
         /// <summary>
-        /// 发送消息，Step 1,将object序列化为字符串
+        /// 发送消息，将object序列化为字符串
         /// </summary>
         /// <param name="message"></param>
         public void SendString(string str, SocketAsyncEventArgs e)
