@@ -29,7 +29,7 @@ namespace ExamInvigilation.Invigilation.Views
         private int TimerSeconds;
 
         Dictionary<string, Tuple<string, Color>> StateInfoes;
-        IEnumerable<Tuple<string, int>> StataCountInfoes;
+        IEnumerable<Tuple<string, int>> StateCountInfoes;
         /// <summary>
         /// 监考视图
         /// </summary>
@@ -90,7 +90,7 @@ namespace ExamInvigilation.Invigilation.Views
             // Its order is ClientState's declaration order with OffLine left out, and gs[0]..gs[3]
             // map to the four labels by that position. Reordering the enum changes which count
             // each label shows.
-            StataCountInfoes = Enum.GetNames(typeof(ClientState)).Where(rv => rv != ClientState.OffLine.ToString()).GroupJoin(
+            StateCountInfoes = Enum.GetNames(typeof(ClientState)).Where(rv => rv != ClientState.OffLine.ToString()).GroupJoin(
                 this.MdiForm.Invigilator.m_clients,
                 rv => rv,
                 rv1 => rv1.clientState.ToString(),
@@ -141,12 +141,12 @@ namespace ExamInvigilation.Invigilation.Views
         /// <param name="token"></param>
         private void Invigilator_ReceiveComplete(AsyncUserToken token)
         {
-            SignalHandle.messageProcess(this.MdiForm.Invigilator, token, StuPCcChange);
+            SignalHandle.messageProcess(this.MdiForm.Invigilator, token, StuPCChange);
         }
         /// <summary>
         /// 消息处理
         /// </summary>
-        private void StuPCcChange(string message, AsyncUserToken token)
+        private void StuPCChange(string message, AsyncUserToken token)
         {
             this.Invoke(new Action(() =>
             {
@@ -180,11 +180,11 @@ namespace ExamInvigilation.Invigilation.Views
                     {
                         // The indexes assume at least four non-OffLine states. If an index is out
                         // of range, the empty catch leaves the labels as they were.
-                        List<Tuple<string, int>> gs = StataCountInfoes.ToList();
+                        List<Tuple<string, int>> gs = StateCountInfoes.ToList();
                         loginState.Text = $"信息确认：{gs[0].Item2}";
                         WaitingState.Text = $"准备就绪：{gs[1].Item2}";
-                        ExamingState.Text = $"竞赛中：{gs[2].Item2.ToString()}";
-                        CompleteState.Text = $"已交卷：{gs[3].Item2.ToString()}";
+                        ExamingState.Text = $"竞赛中：{gs[2].Item2}";
+                        CompleteState.Text = $"已交卷：{gs[3].Item2}";
                     }
                     catch
                     {
@@ -208,8 +208,8 @@ namespace ExamInvigilation.Invigilation.Views
         {
             // Both settings must exist and be integers, or loading throws. A ColumnCount of zero
             // would fail in the division below.
-            ColumnCount = Int32.Parse(ConfigurationManager.AppSettings["ColumnCount"].ToString());
-            Direction = Int32.Parse(ConfigurationManager.AppSettings["Direction"].ToString());
+            ColumnCount = Int32.Parse(ConfigurationManager.AppSettings["ColumnCount"]);
+            Direction = Int32.Parse(ConfigurationManager.AppSettings["Direction"]);
             //获取行数
             int rowCount = this.MdiForm.Invigilator.ExamInfo.HallInfo.PCCount / ColumnCount;
             if (this.MdiForm.Invigilator.ExamInfo.HallInfo.PCCount % ColumnCount != 0)
@@ -312,7 +312,6 @@ namespace ExamInvigilation.Invigilation.Views
         {
             try
             {
-                Control[] sp = this.tlpHallPc.Controls.Find(PCID, true);
                 // Find returns an empty array when no control has that name, so the [0] throws and
                 // the catch returns null.
                 StuPC stuPC = (StuPC)this.tlpHallPc.Controls.Find(PCID, true)[0];
